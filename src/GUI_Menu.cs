@@ -132,6 +132,7 @@ public class GUI_Menu : MonoBehaviour
         GuiTextureSizer(Btn_help);
         GuiTextureSizer(Btn_Close_Set);
         Invoke("Ad_Menu_RunAction", 0f);
+        ShareBtnEffectsRight();
         
     }
 

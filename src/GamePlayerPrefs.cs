@@ -5,7 +5,7 @@ public class GamePlayerPrefs : MonoBehaviour {
 	/// <summary>
 	/// PlayerPrefs key for the best score, read and written by PlayerControl.
 	/// </summary>
-	public static string GameBestScore;//Game BestScore
+	public static string GameBestScore = "GameBestScore";//Game BestScore
 
 	// Use this for initialization
 	void Start () {

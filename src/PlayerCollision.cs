@@ -59,6 +59,7 @@ public class PlayerCollision : MonoBehaviour
 	void OnCollisionEnter(Collision obj)
 	{
 		print ("Colliding with : " + obj.transform.name);
+		Is_LevelFail = true;
 
 	}
 }

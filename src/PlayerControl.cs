@@ -63,6 +63,8 @@ public class PlayerControl : MonoBehaviour
 
 		if (Input.GetMouseButton (0)) 
 		{
+			if (GUI_Menu.myScript.Is_GameStarted && GUI_Menu.myScript.Is_GameReady2Start)
+				Is_Move = true;
 
 
 		}
