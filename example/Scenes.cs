@@ -114,11 +114,13 @@ static class Scenes
         control.MyGameCamera = cam;
         control.MyLevel = level;
         control.Speed = 2;
+        // PlayerControl's labels are GUI_Menu's texts: the score in play, the retry screen's score and best, the share panel's best.
         control.MyScore = menu.ScoreInGame;
         control.Score_T = menu.Score;
         control.BestScore_T = menu.BestScore;
         control.ShareBestScore_T = menu.BestScoreShare;
 
+        // RandomObjects builds its obstacles under the same level that PlayerControl scrolls.
         random.MyLEVEL = level;
         random.MyLevelChild = Engine.Prefab(new GameObject("MyLevelChild"));
         // The first three are placed by GameStartObs: one across the dot's path, two turning beside it.

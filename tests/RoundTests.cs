@@ -259,6 +259,18 @@ public class RoundTests : Play
     }
 
     [Fact]
+    public void Retry_share_buttons_pulse_one_at_a_time_and_keep_cycling()
+    {
+        Load("game");
+        Input("wait 200");
+        Assert.NotEqual(1, Named("Btn_Twit_Try").transform.localScale.x);
+        Assert.Equal(1, Named("Btn_Watsap_Try").transform.localScale.x);
+
+        Input("wait 1130");
+        Assert.NotEqual(1, Named("Btn_Fb_Try").transform.localScale.x);
+    }
+
+    [Fact]
     public void Rate_it_more_games_leaderboard_and_sound()
     {
         Load("game");

@@ -113,6 +113,7 @@ public class ScenesTests : Play
 
         Input("wait 10");
         Assert.Equal(-30, Turned(Named("Spinner")), 2);
+        Assert.InRange(Named("Background").GetComponent<Renderer>().material.color.a, 0.2f, 0.5f);
         Input("wait 49");
         Assert.Equal("Loading.", Text());
         foreach (string text in new[] { "Loading..", "Loading...", "Loading.", "Loading.." })
@@ -120,6 +121,6 @@ public class ScenesTests : Play
             Input("wait 30");
             Assert.Equal(text, Text());
         }
-        Assert.Equal(0, Named("Background").GetComponent<Renderer>().material.color.a > 0.99f ? 0 : 1);
+        Assert.Equal(1, Named("Background").GetComponent<Renderer>().material.color.a);
     }
 }
