@@ -66,7 +66,7 @@ public static class Host
     {
         string[] words = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
-        if ((words[0] == "tap" || words[0] == "hold") && words.Length >= 3)
+        if ((words[0] == "tap" && words.Length == 3) || (words[0] == "hold" && (words.Length == 4 || words.Length == 6)))
         {
             x = float.Parse(words[1]);
             y = float.Parse(words[2]);

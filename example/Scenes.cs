@@ -183,7 +183,9 @@ static class Scenes
 
     public static void Loading()
     {
-        loadRotater rotater = Make("Spinner", 0, 0).AddComponent<loadRotater>();
+        GameObject spinner = Make("Spinner", 0, 0);
+        spinner.AddComponent<SpriteRenderer>();
+        loadRotater rotater = spinner.AddComponent<loadRotater>();
         rotater.bg = Make("Background", 0, 0, 1);
         rotater.bg.AddComponent<Renderer>();
         rotater.loadingTxt = Make("LoadingText", 0, -2).AddComponent<TextMesh>();
