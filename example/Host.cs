@@ -89,6 +89,13 @@ public static class Host
         for (int i = 0; i < count; i++) Engine.Frame();
     }
 
+    /// <summary>On screen: active, enabled, not transparent, and its rect meets the screen.</summary>
+    public static bool Shown(GUITexture texture)
+    {
+        Rect r = texture.GetScreenRect();
+        return texture.gameObject.activeInHierarchy && texture.enabled && texture.color.a > 0 && r.x < Screen.width && r.x + r.width > 0 && r.y < Screen.height && r.y + r.height > 0;
+    }
+
     /// <summary>
     /// Prints each GUI element on screen (active, enabled, not transparent) with its pixel rect, alpha and
     /// texture, the texts, the sounds playing, the camera's background and each visible world object.
@@ -99,11 +106,10 @@ public static class Host
         foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy))
         {
             GUITexture texture = g.GetComponent<GUITexture>();
-            if (texture != null && texture.enabled && texture.color.a > 0)
+            if (texture != null && Shown(texture))
             {
                 Rect r = texture.GetScreenRect();
-                if (r.x < Screen.width && r.x + r.width > 0 && r.y < Screen.height && r.y + r.height > 0)
-                    Console.WriteLine("  {0} {1:0},{2:0} {3:0}x{4:0} alpha {5:0.##} {6}", g.name, r.x, r.y, r.width, r.height, texture.color.a, texture.texture == null ? "" : texture.texture.name);
+                Console.WriteLine("  {0} {1:0},{2:0} {3:0}x{4:0} alpha {5:0.##} {6}", g.name, r.x, r.y, r.width, r.height, texture.color.a, texture.texture == null ? "" : texture.texture.name);
             }
             Vector3 p = g.transform.position;
             GUIText text = g.GetComponent<GUIText>();

@@ -37,6 +37,16 @@ static class Scenes
         return g;
     }
 
+    /// <summary>A trigger below the view.</summary>
+    static GameObject Trigger(string name, float y, Vector3 size)
+    {
+        GameObject g = Make(name, 0, y);
+        Collider trigger = g.AddComponent<Collider>();
+        trigger.size = size;
+        trigger.isTrigger = true;
+        return g;
+    }
+
     static T Set<T>(T script, string field, object value)
     {
         typeof(T).GetField(field).SetValue(script, value);
@@ -126,11 +136,7 @@ static class Scenes
         // The first three are placed by GameStartObs: one across the dot's path, two turning beside it.
         random.ObsObjects = new[] { Obstacle("Obstacle_Middle", 6, 0, false), Obstacle("Obstacle_Left", 1, -2.5f, true), Obstacle("Obstacle_Right", -1, 2.5f, false) };
 
-        GameObject bottom = Make("BottomCollider", 0, -7.5f);
-        Collider trigger = bottom.AddComponent<Collider>();
-        trigger.size = new Vector3(20, 1, 10);
-        trigger.isTrigger = true;
-        bottom.AddComponent<DestroyObj>();
+        Trigger("BottomCollider", -7.5f, new Vector3(20, 1, 10)).AddComponent<DestroyObj>();
 
         Make("BackgroundSpawner", 0, 0).AddComponent<BackgroundSpawner>();
         Make("Store_RS", 0, 0).AddComponent<Store_RS>().Btn_NoAds = menu.Btn_NoAds;
@@ -162,11 +168,7 @@ static class Scenes
         cube.GetComponent<Breaker>().CubePrefab = prefab.transform;
         // The cube on screen waits for its tap; its pieces, made from the prefab, fall.
         cube.GetComponent<Rigidbody>().isKinematic = true;
-        GameObject bottom = Make("OutOfScreen", 0, -8);
-        bottom.tag = "OutOfScreen";
-        Collider trigger = bottom.AddComponent<Collider>();
-        trigger.size = new Vector3(100, 2, 100);
-        trigger.isTrigger = true;
+        Trigger("OutOfScreen", -8, new Vector3(100, 2, 100)).tag = "OutOfScreen";
     }
 
     static GameObject Cube()

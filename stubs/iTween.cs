@@ -50,7 +50,7 @@ public class iTween : MonoBehaviour
     {
         frames++;
         float elapsed = frames * Time.deltaTime - Number("delay", 0);
-        if (elapsed < -0.0001f) return;
+        if (elapsed < -Engine.Margin) return;
         if (!running) Begin();
         float time = Number("time", 1);
         float p = time <= 0 ? 1 : Math.Min(1, elapsed / time);

@@ -38,13 +38,7 @@ public abstract class Play : IDisposable
     protected static Rect RectOf(string name) { return Texture(name).GetScreenRect(); }
     protected static bool Playing(string sound) { return Named(sound).GetComponent<AudioSource>().isPlaying; }
 
-    /// <summary>Active, enabled, not transparent and inside the 800 x 1280 screen.</summary>
-    protected static bool Shown(string name)
-    {
-        GUITexture t = Texture(name);
-        Rect r = t.GetScreenRect();
-        return t.gameObject.activeInHierarchy && t.enabled && t.color.a > 0 && r.x < Screen.width && r.x + r.width > 0 && r.y < Screen.height && r.y + r.height > 0;
-    }
+    protected static bool Shown(string name) { return Host.Shown(Texture(name)); }
 
     protected static string Tap(string name)
     {

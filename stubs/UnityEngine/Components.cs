@@ -176,7 +176,7 @@ namespace UnityEngine
                 if (body.useGravity) body.velocity.y -= 9.81f * Time.deltaTime;
                 body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
             }
-            List<Collider> colliders = Engine.Live<Collider>().ToList();
+            List<Collider> colliders = Engine.Live<Collider>();
             Vector3[] min = new Vector3[colliders.Count], max = new Vector3[colliders.Count];
             for (int i = 0; i < colliders.Count; i++) colliders[i].Bounds(out min[i], out max[i]);
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
