@@ -468,6 +468,7 @@ public class GUI_Menu : MonoBehaviour
             // screen.
             if (!Is_RetryBtn)
             {
+                GameBG.gameObject.SetActive(true);
                 MenuIn();
                 ShareOut();
             }
@@ -513,12 +514,14 @@ public class GUI_Menu : MonoBehaviour
            
         }
         // Restart needs three things at once: the release on Btn_PlayPlay, a press that began on
-        // it, and the retry state. My_Distance and the score text are reset before play resumes.
+        // it, and the retry state. My_Distance, its frame count and the score text are reset
+        // before play resumes.
         if (Btn_PlayPlay.GetScreenRect().Contains(position) && Is_Btn_Play_Play && Is_RetryBtn)
         {
             print("Retry Btn");
             GUI_InGame.myScript.Invoke("In_GameFn", 1);
             PlayerControl.myScript.My_Distance = 0;
+            PlayerControl.myScript.My_Distance_temp = 0;
             TryAgainOut();
             PlayerControl.myScript.Score_T.text = "0";
             SoundsScript_Game.myScript.Sound_Button.audio.Play();
@@ -695,6 +698,7 @@ public class GUI_Menu : MonoBehaviour
         BackgroundSpawner.myScript.Is_Temp = true;
         BackgroundSpawner.myScript.Is_Temp_Lvl = true;
         PlayerCollision.myScript.Is_Destroy = false;
+        GameObject.Find("Dot").gameObject.GetComponent<SpriteRenderer>().enabled = true;
         RandomObjects.myScript.Is_GameRestarted = true;
     }
     /// <summary>

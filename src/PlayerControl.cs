@@ -11,7 +11,7 @@ public class PlayerControl : MonoBehaviour
 
 	public int My_Distance ;//Dist
 
-	private int My_Distance_temp ;//dist temp
+	public int My_Distance_temp ;//dist temp
 
 	/// <summary>
 	/// Static so other scripts can start or pause the level scroll.

@@ -195,6 +195,10 @@ public class RoundTests : Play
         Assert.Equal(0, Named("MyLevel").transform.position.y, 3);
         Assert.True(Named("Help_Hand").activeInHierarchy);
         Assert.False(Shown("Btn_PlayPlay"));
+        Assert.True(Named("Dot").GetComponent<SpriteRenderer>().enabled);
+        // The distance counts from the round's first moving frame again, as in the first round.
+        Input(HoldToScroll + " 1");
+        Assert.Equal("1", Named("ScoreInGame").GetComponent<GUIText>().text);
 
         said = Crash();
         Assert.Equal(1, Count(said, "Enemy Hitted Player Game Fail"));
@@ -233,6 +237,7 @@ public class RoundTests : Play
         Input(Tap("Btn_CloseShare"), "wait 40");
         Assert.False(Shown("Panel_Share") || Shown("Btn_Fb"));
         Assert.All(Menu, name => Assert.True(Shown(name), name));
+        Assert.True(Named("GameBG").activeInHierarchy);
     }
 
     [Fact]
