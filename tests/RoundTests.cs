@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 11: a whole round in the game scene, through its input lines only.</summary>
+/// <summary>A whole round in the game scene, through its input lines only.</summary>
 public class RoundTests : Play
 {
     static readonly string[] Menu = { "Title_Dare", "Btn_Share", "Btn_Set", "Btn_Lb", "Btn_NoAds", "Btn_Mg", "Btn_RateIt" };

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14 to 17: scenery, turning obstacles, the cube scene and the loading scene.</summary>
+/// <summary>Scenery, turning obstacles, the cube scene and the loading scene.</summary>
 public class ScenesTests : Play
 {
     /// <summary>Degrees around z.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12 and 13: no ads through the billing stand-in, Play Games through its stand-in.</summary>
+/// <summary>No ads through the billing stand-in, Play Games through its stand-in.</summary>
 public class StoreTests : Play
 {
     const string NoAds = "com.integer.daretocross.noads";
