@@ -169,11 +169,11 @@ public class GUI_Menu : MonoBehaviour
         #region Mouse Down_______________________________________________
         if (Input.GetMouseButtonDown(0))
         {
-            // The ray is stored in a field because MovementControl casts it for the 3D play
+            // The ray is stored in a field because ButtonDown casts it for the 3D play
             // button. It has to be set before that call, or the cast would use the previous
             // click's ray.
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-            MovementControl(Input.mousePosition);
+            ButtonDown(Input.mousePosition);
         }
         // This block runs only on the first press after play starts, because Is_TempForHand is
         // cleared below. It hides the hand hint, slides the score into view, switches the menu
@@ -192,7 +192,7 @@ public class GUI_Menu : MonoBehaviour
         #region Mouse Up_________________________________________________
         if (Input.GetMouseButtonUp(0))
         {
-            MovementControl2(Input.mousePosition);
+            ButtonUp(Input.mousePosition);
         }
         #endregion
 
@@ -223,12 +223,12 @@ public class GUI_Menu : MonoBehaviour
 
 	}
     /// <summary>
-    /// Handles a press. Most 2D buttons only latch an Is_Btn_* flag here, and MovementControl2 acts
+    /// Handles a press. Most 2D buttons only latch an Is_Btn_* flag here, and ButtonUp acts
     /// on release when the release lands on the same button. The exceptions act at once on press:
     /// more games, the share targets and the store link. The checks are independent ifs, so
     /// overlapping rects can each fire on one press.
     /// </summary>
-    void MovementControl(Vector2 position)
+    void ButtonDown(Vector2 position)
     {
         #region Settings_Btns_Control______________________________________
         if (Btn_Lb.GetScreenRect().Contains(position))
@@ -272,7 +272,7 @@ public class GUI_Menu : MonoBehaviour
         if (Physics.Raycast(ray, out hit, 10000))
         {
             // Is_RetryBtn blocks the 3D play button while the retry screen is up. In that state
-            // Btn_PlayPlay restarts instead, through MovementControl2.
+            // Btn_PlayPlay restarts instead, through ButtonUp.
             if (hit.transform.tag == "Btn_Play" && !Is_RetryBtn)
             {
                 print("PlayPressed");
@@ -417,11 +417,11 @@ public class GUI_Menu : MonoBehaviour
     }
 
     /// <summary>
-    /// Handles a release. Each button acts only if its press flag was set by MovementControl, so a
+    /// Handles a release. Each button acts only if its press flag was set by ButtonDown, so a
     /// press on one button and a release on another does nothing. All menu flags are cleared
     /// afterward, whatever the outcome, so no press carries over to a later release.
     /// </summary>
-    void MovementControl2(Vector2 position)
+    void ButtonUp(Vector2 position)
     {
        
         #region Settings_Btns_Control______________________________________
@@ -552,7 +552,7 @@ public class GUI_Menu : MonoBehaviour
     }
     
 
-    void GuiTextureSizer(GUITexture GUITextureName)
+    void GuiTextureSizer(GUITexture Element)
     {
         // Sizes the inset against an 800x1280 reference page, so a texture keeps the same share of
         // the screen at any resolution. For example, a 200x100 texture on a 1080x1920 screen gets
@@ -560,7 +560,7 @@ public class GUI_Menu : MonoBehaviour
         // GUIPageWidth and GUIPageHeight are floats. An integer divisor here would truncate any
         // texture smaller than the page to zero. The texture must be assigned, or reading its
         // width throws.
-        GUITextureName.pixelInset = new Rect(0, 0, Screen.width * (GUITextureName.texture.width / GUIPageWidth), Screen.height * (GUITextureName.texture.height / GUIPageHeight));
+        Element.pixelInset = new Rect(0, 0, Screen.width * (Element.texture.width / GUIPageWidth), Screen.height * (Element.texture.height / GUIPageHeight));
     }
 
     /// <summary>
