@@ -36,11 +36,11 @@ public class RandomObjects : MonoBehaviour
 
 		print ("Rand Obj Count : " + RandObj);
 	}
-	private int tempvar;
+	private int HeldFrames;
 
-	private bool temp00=false;
+	private bool Is_SpawnArmed=false;
 
-	private bool temp11=true;
+	private bool Is_TempForClear=true;
 
 	// Update is called once per frame
 	void Update () 
@@ -59,14 +59,14 @@ public class RandomObjects : MonoBehaviour
 		{
 
 			
-				tempvar++;
+				HeldFrames++;
 				// Spawning is armed after 100 held frames; after that, every 50th held frame (150,
 				// 200, and so on) queues one obstacle.
-				if (tempvar == 100) 
+				if (HeldFrames == 100) 
 				{
-					temp00 = true;
+					Is_SpawnArmed = true;
 				} 
-				if (tempvar % 50 == 0 && temp00) 
+				if (HeldFrames % 50 == 0 && Is_SpawnArmed) 
 				{
 					Is_Temp0 = true;
 				}
@@ -81,21 +81,21 @@ public class RandomObjects : MonoBehaviour
 			RandObj = Random.Range (0, ObsObjects.Length);
 			// Obstacles appear at y 8 under the current level child, so they scroll with it and go
 			// when it is destroyed.
-			GameObject ISt = Instantiate (ObsObjects [RandObj] ,new Vector3( 0 , 8,0) ,Quaternion.identity) as GameObject;
-			ISt.gameObject.tag ="ChildObj";
-			ISt.gameObject.transform.parent=MyLevelChildTemp.gameObject.transform;
+			GameObject NewObs = Instantiate (ObsObjects [RandObj] ,new Vector3( 0 , 8,0) ,Quaternion.identity) as GameObject;
+			NewObs.gameObject.tag ="ChildObj";
+			NewObs.gameObject.transform.parent=MyLevelChildTemp.gameObject.transform;
 			Is_Temp0=false;
 
 		}
 
-		if (PlayerCollision.myScript.Is_LevelFail && temp11) 
+		if (PlayerCollision.myScript.Is_LevelFail && Is_TempForClear) 
 		{
 			print ("Count : " + MyLEVEL.gameObject.transform.childCount);
 
-			// Removes every spawned obstacle at once; temp11 limits this to once per failed round.
+			// Removes every spawned obstacle at once; Is_TempForClear limits this to once per failed round.
 			Destroy(GameObject.Find("MyLevelChild").gameObject);
 
-			temp11=false;
+			Is_TempForClear=false;
 		}
 
 
@@ -109,9 +109,9 @@ public class RandomObjects : MonoBehaviour
 	{
 
 		Is_Temp0 = false;
-		temp11 = true;
-		tempvar = 0;
-		temp00 = false;
+		Is_TempForClear = true;
+		HeldFrames = 0;
+		Is_SpawnArmed = false;
 
 		MyLEVEL.transform.position = new Vector3 (0, 0, 0);
 		MyLevelChildTemp = Instantiate (MyLevelChild, Vector3.zero, Quaternion.identity) as GameObject;
