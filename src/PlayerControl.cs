@@ -91,7 +91,7 @@ public class PlayerControl : MonoBehaviour
 				//PlaySound
 				SoundsScript_Game.myScript.Sound_Score.audio.Play();
 
-				BestScroreCheck();
+				BestScoreCheck();
 			}
 
 
@@ -112,7 +112,7 @@ public class PlayerControl : MonoBehaviour
 
 	}
 
-	private void BestScroreCheck()
+	private void BestScoreCheck()
 	{
 			// A tie also counts, so the best score keeps rising with the current run.
 			if (Score >= BestScore) 
@@ -131,7 +131,6 @@ public class PlayerControl : MonoBehaviour
 			}
 			else 
 			{
-					BestScore=BestScore;
 						BestScore_T.text=(BestScore)+"";
 
 						print ("Old Best Score Only : " + BestScore);
