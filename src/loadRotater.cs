@@ -5,9 +5,6 @@ public class loadRotater : MonoBehaviour {
 	public GameObject bg;
 	public TextMesh loadingTxt;
 
-	public loadRotater() {
-	}
-
 	private void Awake() {
 		loadingTxt.text = "Loading.";
 		iTween.FadeFrom(bg, iTween.Hash ("a", 0, "time", 0.5, "delay", 0));
@@ -15,7 +12,7 @@ public class loadRotater : MonoBehaviour {
 	}
 
 	private void Update() {
-		this.transform.Rotate(Vector3.back * 3f);
+		transform.Rotate(Vector3.back * 3f);
 	}
 
 	private void loadingprogress() {
